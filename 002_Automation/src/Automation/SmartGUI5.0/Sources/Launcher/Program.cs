@@ -1,0 +1,62 @@
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Microsoft.WindowsCE.Forms;
+using Cyladex.SmartGUI;
+
+namespace Launcher
+{
+	internal static class Program
+	{
+		[MTAThread]
+		private static void Main()
+		{
+			string codeBase = Assembly.GetExecutingAssembly().GetName().CodeBase;
+			IntPtr eventHandle = NativeMethods.CreateEvent(IntPtr.Zero, false, false, codeBase);
+			int lastWin32Error = Marshal.GetLastWin32Error();
+			bool firstInstance = lastWin32Error != 183;
+			if (firstInstance)
+			{
+				try
+				{
+					Application.Run(new frmMain());
+				}
+				catch (Exception ex)
+				{
+					bool confirmed = MessageBox.Show(ex.Message + TextCodec.DecodeBase64Unicode("WABlAGwANABvACAAQAAjACsAOAA4AA=="), TextCodec.DecodeBase64Unicode("QwByAGkAdABpAGMAYQBsACAARQByAHIAbwByAA=="), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1) == DialogResult.OK;
+					if (confirmed)
+					{
+						NativeMethods.CloseHandle(eventHandle);
+						Application.Exit();
+					}
+				}
+			}
+			else
+			{
+				IntPtr windowHandle = NativeMethods.FindWindow(TextCodec.DecodeBase64Unicode("IwBOAEUAVABDAEYAXwBBAEcATABfAFAAQQBSAEsAXwA=") + codeBase, string.Empty);
+				bool found = windowHandle != IntPtr.Zero;
+				if (found)
+				{
+					Microsoft.WindowsCE.Forms.Message message = Microsoft.WindowsCE.Forms.Message.Create(windowHandle, 32769, IntPtr.Zero, IntPtr.Zero);
+					MessageWindow.SendMessage(ref message);
+				}
+			}
+			NativeMethods.CloseHandle(eventHandle);
+		}
+
+		internal static class NativeMethods
+		{
+			[DllImport("coredll.dll", EntryPoint = "CreateEvent", SetLastError = true)]
+			internal static extern IntPtr CreateEvent(IntPtr p0, bool p1, bool p2, string p3);
+
+			[DllImport("coredll.dll", EntryPoint = "CloseHandle", SetLastError = true)]
+			internal static extern bool CloseHandle(IntPtr p0);
+
+			[DllImport("coredll.dll", EntryPoint = "FindWindow", SetLastError = true)]
+			internal static extern IntPtr FindWindow(string p0, string p1);
+
+			internal const int ErrorAlreadyExists = 183;
+		}
+	}
+}
