@@ -15,7 +15,7 @@ namespace Cyladex.SmartLogic
             mLd = ld;
         }
 
-        public bool equals(Object obj)
+        public override bool Equals(Object obj)
         {
             if (obj == null)
                 return false;
@@ -27,7 +27,7 @@ namespace Cyladex.SmartLogic
             return false;
         }
 
-        public int hashCode()
+        public override int GetHashCode()
         {
             string output = "" + mCen + "|" + mFnc + "|" + mLd;
             return output.GetHashCode();

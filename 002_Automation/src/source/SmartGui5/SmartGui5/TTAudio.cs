@@ -1,0 +1,18 @@
+using Cyladex.SmartLogic;
+
+namespace SmartGui5
+{
+    public class TTAudio : TTTwoStateButton
+    {
+        public TTAudio(Audio aud, Item it, ImageSelector mImage, int breedte)
+            : base(it, aud, mImage, breedte)
+        {
+        }
+
+        internal override void UpdateData(ReportMessage msg)
+        {
+            mItem.mLvl = msg.mData[0];
+            base.UpdateData(msg);
+        }
+    }
+}

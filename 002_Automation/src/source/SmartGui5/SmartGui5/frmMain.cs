@@ -1,0 +1,228 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.IO.Ports;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using SmartGui5;
+using Cyladex.SmartLogic;
+
+namespace Cyladex.SmartGUI
+{
+    public class frmMain : Form
+    {
+        public static int mResolution;
+        public static bool mPortrait;
+        private static Stream mConnection;
+        private GuiTable mTable;
+        private ImageSelector mImages;
+        private Form mZone;
+
+        public frmMain() : this(Path.Combine(Application.StartupPath, "GUI Data/GUI.xml"))
+        {
+        }
+
+        public frmMain(string designFile)
+        {
+            mTable = new XMLReader(designFile).Read();
+            if (mTable == null)
+                throw new Exception("The house design " + designFile + " could not be read.");
+            if (mTable.GetValue() && mTable.GetEvaluation() < 0)
+                throw new Exception("The evaluation period of this demo design has ended.");
+            this.Menu = new MainMenu();
+            this.ClientSize = new Size(mTable.mBreedte, mTable.mHoogte);
+            this.AutoScroll = true;
+            mPortrait = mTable.mHoogte > mTable.mBreedte;
+            mResolution = Math.Max(mTable.mBreedte, mTable.mHoogte) >= 640 ? ImageSelector.RES_VGA : ImageSelector.RES_QVGA;
+            if (mTable.mFullscreen)
+            {
+                this.FormBorderStyle = FormBorderStyle.None;
+                this.WindowState = FormWindowState.Maximized;
+            }
+            mImages = new ImageSelector(mResolution);
+            mTable.BuildReferenceList();
+            for (int i = 0; i < mTable.mPages.Count; i++)
+            {
+                int page = i;
+                this.Menu.MenuItems.Add(mTable.mPages[i].mName, delegate { ShowPage(page); });
+            }
+            ShowPage(0);
+            this.CreateHandle();
+            Connect();
+        }
+
+        private void Connect()
+        {
+            if (mTable.mSerialPort)
+            {
+                SerialPort port = new SerialPort("COM" + mTable.mPortNr);
+                port.Open();
+                mConnection = port.BaseStream;
+            }
+            else
+            {
+                mConnection = new TcpClient(mTable.mServerName, mTable.mPortNr).GetStream();
+            }
+            Thread reader = new Thread(Receive);
+            reader.IsBackground = true;
+            reader.Start(mConnection);
+        }
+
+        internal static void Send(int cen, int fnc, int ld, int level)
+        {
+            mConnection.Write(new byte[] { (byte)cen, (byte)fnc, (byte)ld, (byte)level }, 0, 4);
+        }
+
+        private void Receive(object connection)
+        {
+            Stream stream = (Stream)connection;
+            byte[] head = new byte[5];
+            try
+            {
+                while (ReadFully(stream, head))
+                {
+                    byte[] data = new byte[head[4]];
+                    if (!ReadFully(stream, data))
+                        return;
+                    this.BeginInvoke(new Action<ReportMessage>(Route), new ReportMessage(head[0], head[1], head[2], head[3], data));
+                }
+            }
+            catch (Exception)
+            {
+                // the connection or the window has closed
+            }
+        }
+
+        private static bool ReadFully(Stream stream, byte[] buf)
+        {
+            for (int n = 0, r; n < buf.Length; n += r)
+            {
+                r = stream.Read(buf, n, buf.Length - n);
+                if (r <= 0)
+                    return false;
+            }
+            return true;
+        }
+
+        private void Route(ReportMessage msg)
+        {
+            ArrayList items = (ArrayList)mTable.mIRefs[new HashKey(msg.mCen, msg.mFnc, msg.mLd)];
+            if (items == null)
+                return;
+            foreach (Control c in this.Controls)
+            {
+                TTTwoStateButton button = c as TTTwoStateButton;
+                if (button == null || !items.Contains(button.mItem))
+                    continue;
+                button.UpdateData(msg);
+                if (mZone == null || mZone.Tag != button)
+                    continue;
+                foreach (Control z in mZone.Controls)
+                {
+                    if (z is SensorZoneControl)
+                        ((SensorZoneControl)z).UpdateData();
+                    else if (z is AudioZoneControl)
+                        ((AudioZoneControl)z).UpdateData();
+                }
+            }
+        }
+
+        internal void ShowPage(int index)
+        {
+            Page page = mTable.mPages[index];
+            this.Text = page.mName;
+            this.BackColor = page.mBackColor;
+            this.SuspendLayout();
+            while (this.Controls.Count > 0)
+                this.Controls[0].Dispose();
+            page.mCams.Clear();
+            int y = 0;
+            foreach (Item it in page.mItems)
+            {
+                TTTwoStateButton button = NewButton(page, it);
+                button.Location = new Point(0, y);
+                button.Click += Item_Click;
+                this.Controls.Add(button);
+                y += button.Height;
+            }
+            this.ResumeLayout();
+        }
+
+        private TTTwoStateButton NewButton(Page page, Item it)
+        {
+            int breedte = this.ClientSize.Width;
+            TTAdres adres = new TTAdres(it.mCentrale, it.mLd);
+            if (it.mFnc == NbtConstants.FNC_SENSOR && mTable.mSensors.ContainsKey(adres))
+                return new TTSensor((Sensor)mTable.mSensors[adres], it, mImages, breedte);
+            if (it.mFnc == NbtConstants.FNC_AUDZONE && mTable.mAudio.ContainsKey(adres))
+                return new TTAudio((Audio)mTable.mAudio[adres], it, mImages, breedte);
+            if (it.mFnc == NbtConstants.FNC_CAM)
+            {
+                Camera cam = new Camera(it.mTarget, it.mName);
+                page.mCams.Add(cam);
+                return new TTCamera(cam, it, mImages, breedte);
+            }
+            return new TTTwoStateButton(it, null, mImages, breedte);
+        }
+
+        internal void Item_Click(object sender, EventArgs e)
+        {
+            TTTwoStateButton button = (TTTwoStateButton)sender;
+            if (button is TTSensor)
+            {
+                Form zone = NewZone(button);
+                foreach (int option in new int[] { 28, 29, 89, 21, 22, 64, 26, 25, 93, 30, 104 })
+                {
+                    SensorZoneControl control = new SensorZoneControl((TTSensor)button, option, true);
+                    zone.Controls.Add(control);
+                    control.BerekenLocatie();
+                    control.Click += delegate { if (control.mFullControl) control.BeginWaiting(); };
+                }
+                button.SendLevel(NbtConstants.FNC_SENSLVL);
+            }
+            else if (button is TTAudio)
+            {
+                Form zone = NewZone(button);
+                foreach (int option in new int[] { 0, 31, 32, 33, 36, 38, 39, 40, 41, 42, 47, 71, 72, 73, 76, 77, 78, 79, 80, 81, 82, 83, 84, 85, 86, 87 })
+                {
+                    AudioZoneControl control = new AudioZoneControl((TTAudio)button, option, true);
+                    zone.Controls.Add(control);
+                    control.BerekenLocatie();
+                    control.Click += delegate { control.HandleClick(); };
+                }
+                button.SendLevel(NbtConstants.FNC_AUDZONE);
+            }
+            else if (button is TTCamera)
+            {
+                PictureBox picture = ((TTCamera)button).performClick();
+                picture.Dock = DockStyle.Fill;
+                picture.SizeMode = PictureBoxSizeMode.Zoom;
+                NewZone(button).Controls.Add(picture);
+                picture.LoadAsync(picture.Tag.ToString());
+            }
+            else if (button.mItem.mFnc == NbtConstants.FNC_GUIGOTOPAGE)
+                ShowPage(button.mItem.mPageTarget);
+            else if (button.mItem.mFnc == NbtConstants.FNC_URL)
+                Process.Start(button.mItem.mTarget);
+            else
+                button.Switch();
+        }
+
+        private Form NewZone(TTTwoStateButton button)
+        {
+            Form zone = new Form();
+            zone.Text = button.mItem.mName;
+            zone.Tag = button;
+            zone.ClientSize = this.ClientSize;
+            zone.BackColor = Color.Black;
+            zone.StartPosition = FormStartPosition.Manual;
+            zone.Location = this.Location;
+            zone.FormClosed += delegate { if (mZone == zone) mZone = null; };
+            zone.Show(this);
+            return mZone = zone;
+        }
+    }
+}
