@@ -73,8 +73,11 @@ namespace SmartGui5.Tests
         internal byte[] Command()
         {
             byte[] cmd = new byte[4];
-            for (int n = 0; n < 4; )
-                n += central.GetStream().Read(cmd, n, 4 - n);
+            for (int n = 0, r; n < 4; n += r)
+            {
+                r = central.GetStream().Read(cmd, n, 4 - n);
+                Assert.True(r > 0, "the panel closed its connection");
+            }
             return cmd;
         }
 
