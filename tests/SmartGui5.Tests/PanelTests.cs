@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Cyladex.SmartGUI;
@@ -14,6 +15,13 @@ namespace SmartGui5.Tests
 {
     public class PanelTests
     {
+        /// <summary>Puts copies of the Hall light item in front of the element that starts with <paramref name="before"/>.</summary>
+        private static string HallLights(string xml, string before, int copies)
+        {
+            string hall = Regex.Match(xml, "<ITEM [^>]*name=\"Hall light\"[^>]*/>").Value;
+            return xml.Replace(before, string.Concat(Enumerable.Repeat(hall, copies)) + before);
+        }
+
         [Fact]
         public void FirstPageShowsTheButtonOfEachItemsKind()
         {
@@ -43,13 +51,16 @@ namespace SmartGui5.Tests
         [Fact]
         public void GotoItemsAndTheMenuSwitchPages()
         {
-            using (Touchpanel panel = new Touchpanel())
+            // a first page taller than the window, scrolled down to its GOTO item
+            using (Touchpanel panel = new Touchpanel(edit: xml => HallLights(xml, "<GOTO target=\"1\"", 4)))
             {
+                panel.Form.AutoScrollPosition = new Point(0, 1000);
                 Touchpanel.Click(panel.Button<TTTwoStateButton>("Dining room"));
                 Assert.Equal("Dining room", panel.Form.Text);
                 Assert.Equal(new[] { "Table dimmer", "Home" }, panel.Form.Controls.Cast<TTTwoStateButton>().Select(b => b.mItem.mName));
+                Assert.Equal(new[] { 0, 40 }, panel.Form.Controls.Cast<Control>().Select(c => c.Top));
                 Touchpanel.Click(panel.Button<TTTwoStateButton>("Home"));
-                Assert.Equal(5, panel.Form.Controls.Count);
+                Assert.Equal(9, panel.Form.Controls.Count);
                 panel.Form.Menu.MenuItems[2].PerformClick();
                 Assert.Equal("Regimes", panel.Form.Text);
                 Assert.Equal(6, panel.Form.Controls.Count);
@@ -59,7 +70,8 @@ namespace SmartGui5.Tests
         [Fact]
         public void AClickSwitchesAnItemThroughTheCentralUnit()
         {
-            using (Touchpanel panel = new Touchpanel())
+            // the Dining room page holds a twin of the Hall light, at the same address
+            using (Touchpanel panel = new Touchpanel(edit: xml => HallLights(xml, "<GOTO target=\"0\"", 1)))
             {
                 TTTwoStateButton relay = panel.Button<TTTwoStateButton>("Hall light");
                 Touchpanel.Click(relay);
@@ -68,7 +80,8 @@ namespace SmartGui5.Tests
                 panel.Report(1, 1, 5, 255);
                 Touchpanel.WaitFor(() => !relay.mWaiting);
                 Assert.True(relay.mOn);
-                Touchpanel.Click(relay);
+                Touchpanel.Click(panel.Button<TTTwoStateButton>("Dining room"));
+                Touchpanel.Click(panel.Button<TTTwoStateButton>("Hall light"));
                 Assert.Equal(new byte[] { 1, 1, 5, 0 }, panel.Command());
             }
         }
@@ -132,15 +145,27 @@ namespace SmartGui5.Tests
         [Fact]
         public void AWebLinkItemOpensItsTarget()
         {
-            string marker = Path.GetTempFileName();
-            File.Delete(marker);
-            string script = Path.GetTempFileName();
-            File.WriteAllText(script, "#!/bin/sh\ntouch " + marker + "\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
-            using (Touchpanel panel = new Touchpanel(edit: xml => xml.Replace("fnc=\"1003\" target=\"http://127.0.0.1:10080/camera.png\"", "fnc=\"1005\" target=\"" + script + "\"")))
+            // a stand-in xdg-open, first on the PATH, writes the arguments it gets, one a line
+            string bin = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string args = Path.Combine(bin, "args");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\nprintf '%s\\n' \"$@\" > " + args + ".tmp\nmv " + args + ".tmp " + args + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try
             {
-                Touchpanel.Click(panel.Button<TTTwoStateButton>("Front door camera"));
-                Touchpanel.WaitFor(() => File.Exists(marker));
+                using (Touchpanel panel = new Touchpanel(edit: xml => xml.Replace("fnc=\"1003\" target=\"http://127.0.0.1:10080/camera.png\"", "fnc=\"1005\" target=\"http://127.0.0.1:10080/?a=1&amp;b=2\"")))
+                {
+                    Touchpanel.Click(panel.Button<TTTwoStateButton>("Front door camera"));
+                    Touchpanel.WaitFor(() => File.Exists(args));
+                    Assert.Equal(new[] { "http://127.0.0.1:10080/?a=1&b=2" }, File.ReadAllLines(args));
+                    Assert.True(panel.Form.Visible);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
             }
         }
     }

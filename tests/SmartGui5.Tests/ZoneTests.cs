@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Linq;
 using Cyladex.SmartGUI;
 using Xunit;
@@ -19,6 +20,11 @@ namespace SmartGui5.Tests
             {
                 SensorZoneControl[] controls = Open<SensorZoneControl>(panel, "Living room");
                 Assert.Equal(new[] { 28, 29, 89, 21, 22, 64, 26, 25, 93, 30, 104 }, controls.Select(c => c.mOption));
+                // a clean grid of four columns by four rows: the centre of each cell lies in one control
+                Size cell = controls.Single(c => c.mOption == 21).Size;
+                for (int column = 0; column < 4; column++)
+                    for (int row = 0; row < 4; row++)
+                        Assert.Single(controls, c => c.Bounds.Contains(cell.Width * column + cell.Width / 2, cell.Height * row + cell.Height / 2));
                 Assert.Equal(new byte[] { 1, 20, 3, 28 }, panel.Command());
                 Assert.True(controls[0].GetWaiting());
                 panel.Report(1, 20, 3, 1, 94, 26, 0x0B, 0x7C, 0x0B, 0x72);
@@ -58,6 +64,8 @@ namespace SmartGui5.Tests
             {
                 AudioZoneControl[] controls = Open<AudioZoneControl>(panel, "Kitchen audio");
                 Assert.Equal(26, controls.Length);
+                AudioZoneControl vid = controls.Single(c => c.mOption == 71);
+                Assert.Same(vid, vid.Parent.GetChildAtPoint(new Point(vid.Left + vid.Width / 2, vid.Top + vid.Height / 2)));
                 Assert.Equal(new byte[] { 1, 31, 1, 31 }, panel.Command());
                 panel.Report(1, 31, 1, 37);
                 Touchpanel.WaitFor(() => panel.Button<TTAudio>("Kitchen audio").mItem.mLvl == 37);

@@ -20,6 +20,7 @@ namespace Cyladex.SmartGUI
         private GuiTable mTable;
         private ImageSelector mImages;
         private Form mZone;
+        private TTTwoStateButton[][] mButtons;
 
         public frmMain() : this(Path.Combine(Application.StartupPath, "GUI Data/GUI.xml"))
         {
@@ -44,10 +45,17 @@ namespace Cyladex.SmartGUI
             }
             mImages = new ImageSelector(mResolution);
             mTable.BuildReferenceList();
+            mButtons = new TTTwoStateButton[mTable.mPages.Count][];
             for (int i = 0; i < mTable.mPages.Count; i++)
             {
                 int page = i;
                 this.Menu.MenuItems.Add(mTable.mPages[i].mName, delegate { ShowPage(page); });
+                mButtons[i] = new TTTwoStateButton[mTable.mPages[i].mItems.Count];
+                for (int j = 0; j < mButtons[i].Length; j++)
+                {
+                    mButtons[i][j] = NewButton(mTable.mPages[i], mTable.mPages[i].mItems[j]);
+                    mButtons[i][j].Click += Item_Click;
+                }
             }
             ShowPage(0);
             this.CreateHandle();
@@ -112,10 +120,10 @@ namespace Cyladex.SmartGUI
             ArrayList items = (ArrayList)mTable.mIRefs[new HashKey(msg.mCen, msg.mFnc, msg.mLd)];
             if (items == null)
                 return;
-            foreach (Control c in this.Controls)
+            foreach (TTTwoStateButton[] page in mButtons)
+            foreach (TTTwoStateButton button in page)
             {
-                TTTwoStateButton button = c as TTTwoStateButton;
-                if (button == null || !items.Contains(button.mItem))
+                if (!items.Contains(button.mItem))
                     continue;
                 button.UpdateData(msg);
                 if (mZone == null || mZone.Tag != button)
@@ -136,15 +144,12 @@ namespace Cyladex.SmartGUI
             this.Text = page.mName;
             this.BackColor = page.mBackColor;
             this.SuspendLayout();
-            while (this.Controls.Count > 0)
-                this.Controls[0].Dispose();
-            page.mCams.Clear();
+            this.Controls.Clear();
+            this.AutoScrollPosition = new Point(0, 0);
             int y = 0;
-            foreach (Item it in page.mItems)
+            foreach (TTTwoStateButton button in mButtons[index])
             {
-                TTTwoStateButton button = NewButton(page, it);
                 button.Location = new Point(0, y);
-                button.Click += Item_Click;
                 this.Controls.Add(button);
                 y += button.Height;
             }
@@ -186,7 +191,7 @@ namespace Cyladex.SmartGUI
             else if (button is TTAudio)
             {
                 Form zone = NewZone(button);
-                foreach (int option in new int[] { 0, 31, 32, 33, 36, 38, 39, 40, 41, 42, 47, 71, 72, 73, 76, 77, 78, 79, 80, 81, 82, 83, 84, 85, 86, 87 })
+                foreach (int option in new int[] { 31, 32, 33, 36, 38, 39, 40, 41, 42, 47, 71, 72, 73, 76, 77, 78, 79, 80, 81, 82, 83, 84, 85, 86, 87, 0 })
                 {
                     AudioZoneControl control = new AudioZoneControl((TTAudio)button, option, true);
                     zone.Controls.Add(control);
@@ -205,6 +210,8 @@ namespace Cyladex.SmartGUI
             }
             else if (button.mItem.mFnc == NbtConstants.FNC_GUIGOTOPAGE)
                 ShowPage(button.mItem.mPageTarget);
+            else if (button.mItem.mFnc == NbtConstants.FNC_URL && Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + button.mItem.mTarget + "\"");
             else if (button.mItem.mFnc == NbtConstants.FNC_URL)
                 Process.Start(button.mItem.mTarget);
             else

@@ -1,6 +1,7 @@
 // The art of SmartGUI 5 is missing: every image here is a blank placeholder of one flat colour,
 // under the name that its callers use. 48 x 40 pixels, so that the zone screens' columns fit a
-// 240-pixel-wide screen; the status line (temperatureStatus) spans four columns.
+// 240-pixel-wide screen; the status line (temperatureStatus) spans four columns, the climate zone's
+// target and mode (heating...) two.
 using System.Drawing;
 
 namespace SmartGui5.Properties
@@ -81,22 +82,22 @@ namespace SmartGui5.Properties
         internal static Bitmap gasOnQvga { get { return Blank(48, 40); } }
         internal static Bitmap gasOnSelected { get { return Blank(48, 40); } }
         internal static Bitmap gasOnSelectedQvga { get { return Blank(48, 40); } }
-        internal static Bitmap heating { get { return Blank(48, 40); } }
-        internal static Bitmap heatingOff { get { return Blank(48, 40); } }
-        internal static Bitmap heatingOffQvga { get { return Blank(48, 40); } }
-        internal static Bitmap heatingOffSelected { get { return Blank(48, 40); } }
-        internal static Bitmap heatingOffSelectedQvga { get { return Blank(48, 40); } }
-        internal static Bitmap heatingQvga { get { return Blank(48, 40); } }
-        internal static Bitmap heatingSelected { get { return Blank(48, 40); } }
-        internal static Bitmap heatingSelectedQvga { get { return Blank(48, 40); } }
-        internal static Bitmap heatingWaiting { get { return Blank(48, 40); } }
-        internal static Bitmap heatingWaitingOff { get { return Blank(48, 40); } }
-        internal static Bitmap heatingWaitingOffQvga { get { return Blank(48, 40); } }
-        internal static Bitmap heatingWaitingOffSelected { get { return Blank(48, 40); } }
-        internal static Bitmap heatingWaitingOffSelectedQvga { get { return Blank(48, 40); } }
-        internal static Bitmap heatingWaitingQvga { get { return Blank(48, 40); } }
-        internal static Bitmap heatingWaitingSelected { get { return Blank(48, 40); } }
-        internal static Bitmap heatingWaitingSelectedQvga { get { return Blank(48, 40); } }
+        internal static Bitmap heating { get { return Blank(96, 40); } }
+        internal static Bitmap heatingOff { get { return Blank(96, 40); } }
+        internal static Bitmap heatingOffQvga { get { return Blank(96, 40); } }
+        internal static Bitmap heatingOffSelected { get { return Blank(96, 40); } }
+        internal static Bitmap heatingOffSelectedQvga { get { return Blank(96, 40); } }
+        internal static Bitmap heatingQvga { get { return Blank(96, 40); } }
+        internal static Bitmap heatingSelected { get { return Blank(96, 40); } }
+        internal static Bitmap heatingSelectedQvga { get { return Blank(96, 40); } }
+        internal static Bitmap heatingWaiting { get { return Blank(96, 40); } }
+        internal static Bitmap heatingWaitingOff { get { return Blank(96, 40); } }
+        internal static Bitmap heatingWaitingOffQvga { get { return Blank(96, 40); } }
+        internal static Bitmap heatingWaitingOffSelected { get { return Blank(96, 40); } }
+        internal static Bitmap heatingWaitingOffSelectedQvga { get { return Blank(96, 40); } }
+        internal static Bitmap heatingWaitingQvga { get { return Blank(96, 40); } }
+        internal static Bitmap heatingWaitingSelected { get { return Blank(96, 40); } }
+        internal static Bitmap heatingWaitingSelectedQvga { get { return Blank(96, 40); } }
         internal static Bitmap preset25Off { get { return Blank(48, 40); } }
         internal static Bitmap preset25OffCurrent { get { return Blank(48, 40); } }
         internal static Bitmap preset25OffCurrentQvga { get { return Blank(48, 40); } }
