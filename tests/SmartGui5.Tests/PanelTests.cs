@@ -140,6 +140,26 @@ namespace SmartGui5.Tests
                 Touchpanel.WaitFor(() => picture.Image.Size == new Size(3, 2));
             }
             camera.Stop();
+
+            // a malformed URL is reported once as the design loads; the panel opens and its camera shows no picture
+            int reported = 0;
+            Timer dismiss = new Timer { Interval = 50 };
+            dismiss.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                {
+                    reported++;
+                    box.Close();
+                }
+            };
+            dismiss.Start();
+            using (Touchpanel panel = new Touchpanel(edit: xml => xml.Replace("http://127.0.0.1:10080/camera.png", "front door camera")))
+            {
+                dismiss.Stop();
+                Assert.Equal(1, reported);
+                Touchpanel.Click(panel.Button<TTCamera>("Front door camera"));
+                Assert.Null(((PictureBox)panel.Form.OwnedForms.Single().Controls[0]).Tag);
+            }
         }
 
         [Fact]

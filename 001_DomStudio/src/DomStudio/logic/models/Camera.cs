@@ -34,7 +34,7 @@ namespace Cyladex.SmartLogic
                 mName = name;
                 mUrl = new Uri(url);
             }
-            catch (System.IO.IOException e)
+            catch (UriFormatException e)
             {
                 MessageBox.Show(e.Message);
             }

@@ -17,6 +17,8 @@ namespace Cyladex.SmartLogic
             try
             {
                 List<int> fileBut = getFileStreamList(fileName);
+                if (fileBut == null)
+                    return;
                 byte[] deBuf = getDecodedBuf(fileBut);
                 MemoryStream ms = new MemoryStream(deBuf);
                 
@@ -25,6 +27,7 @@ namespace Cyladex.SmartLogic
             }
             catch (Exception e)
             {
+                doc = null;
                 MessageBox.Show(e.Message);
             }
         }
@@ -34,7 +37,7 @@ namespace Cyladex.SmartLogic
             List<int> fileByte = null;
             try
             {
-                FileStream fs = new FileStream(fileName, System.IO.FileMode.OpenOrCreate);
+                FileStream fs = new FileStream(fileName, System.IO.FileMode.Open, FileAccess.Read);
                 fileByte = new List<int>();
                 int b = 0;
                 while (b >= 0)
@@ -42,6 +45,7 @@ namespace Cyladex.SmartLogic
                     b = fs.ReadByte();
                     fileByte.Add(b);
                 }
+                fs.Close();
                 return fileByte;
             }
             catch (Exception e)
@@ -95,6 +99,8 @@ namespace Cyladex.SmartLogic
 
         public GuiTable Read()
         {
+            if (doc == null)
+                return null;
             try 
             {
             GuiTable tabel = new GuiTable(mDemo);

@@ -287,6 +287,12 @@ namespace SmartGui5
 			{
 				this.components.Dispose();
 			}
+			if (disposing)
+			{
+				this.Buffer.Dispose();
+				this.mActiveBrush.Dispose();
+				this.mTextBrush.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 
@@ -480,6 +486,7 @@ namespace SmartGui5
 				break;
 			}
 			e.Graphics.DrawImage(this.Buffer, 0, 0);
+			graphics.Dispose();
 		}
 
 		protected override void OnPaintBackground(PaintEventArgs e)

@@ -729,6 +729,7 @@ namespace Cyladex.SmartGUI
                     break;
             }
             e.Graphics.DrawImage(mImgWaiting, 0, 0);
+            fast.Dispose();
         }
 
 

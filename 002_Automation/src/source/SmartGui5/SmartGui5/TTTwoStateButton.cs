@@ -51,6 +51,7 @@ namespace SmartGui5
             SizeF dimensies = fast.MeasureString(mItem.mName, this.Font);
             fast.DrawString(mItem.mName, this.Font, myBrushWhite, 4, (this.Height - dimensies.Height) / 2);
             e.Graphics.DrawImage(mBuffer, 0, 0);
+            fast.Dispose();
         }
 
         protected override void OnPaintBackground(PaintEventArgs e)

@@ -206,7 +206,8 @@ namespace Cyladex.SmartGUI
                 picture.Dock = DockStyle.Fill;
                 picture.SizeMode = PictureBoxSizeMode.Zoom;
                 NewZone(button).Controls.Add(picture);
-                picture.LoadAsync(picture.Tag.ToString());
+                if (picture.Tag != null)
+                    picture.LoadAsync(picture.Tag.ToString());
             }
             else if (button.mItem.mFnc == NbtConstants.FNC_GUIGOTOPAGE)
                 ShowPage(button.mItem.mPageTarget);

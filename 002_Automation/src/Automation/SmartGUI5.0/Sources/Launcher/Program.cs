@@ -28,6 +28,7 @@ namespace Launcher
 					if (confirmed)
 					{
 						NativeMethods.CloseHandle(eventHandle);
+						eventHandle = IntPtr.Zero;
 						Application.Exit();
 					}
 				}
