@@ -14,9 +14,7 @@ namespace Launcher
 		{
 			string codeBase = Assembly.GetExecutingAssembly().GetName().CodeBase;
 			IntPtr eventHandle = NativeMethods.CreateEvent(IntPtr.Zero, false, false, codeBase);
-			int lastWin32Error = Marshal.GetLastWin32Error();
-			bool firstInstance = lastWin32Error != 183;
-			if (firstInstance)
+			if (Marshal.GetLastWin32Error() != NativeMethods.ErrorAlreadyExists)
 			{
 				try
 				{
@@ -36,8 +34,7 @@ namespace Launcher
 			else
 			{
 				IntPtr windowHandle = NativeMethods.FindWindow(TextCodec.DecodeBase64Unicode("IwBOAEUAVABDAEYAXwBBAEcATABfAFAAQQBSAEsAXwA=") + codeBase, string.Empty);
-				bool found = windowHandle != IntPtr.Zero;
-				if (found)
+				if (windowHandle != IntPtr.Zero)
 				{
 					Microsoft.WindowsCE.Forms.Message message = Microsoft.WindowsCE.Forms.Message.Create(windowHandle, 32769, IntPtr.Zero, IntPtr.Zero);
 					MessageWindow.SendMessage(ref message);
@@ -49,13 +46,13 @@ namespace Launcher
 		internal static class NativeMethods
 		{
 			[DllImport("coredll.dll", EntryPoint = "CreateEvent", SetLastError = true)]
-			internal static extern IntPtr CreateEvent(IntPtr p0, bool p1, bool p2, string p3);
+			internal static extern IntPtr CreateEvent(IntPtr eventAttributes, bool manualReset, bool initialState, string name);
 
 			[DllImport("coredll.dll", EntryPoint = "CloseHandle", SetLastError = true)]
-			internal static extern bool CloseHandle(IntPtr p0);
+			internal static extern bool CloseHandle(IntPtr handle);
 
 			[DllImport("coredll.dll", EntryPoint = "FindWindow", SetLastError = true)]
-			internal static extern IntPtr FindWindow(string p0, string p1);
+			internal static extern IntPtr FindWindow(string className, string windowName);
 
 			internal const int ErrorAlreadyExists = 183;
 		}
