@@ -55,13 +55,13 @@ namespace Cyladex.SmartLogic
             {
                 for(int j =0; j < mPages[i].mItems.Count;j++){
                     int fnc = mPages[i].mItems[j].mFnc;
-                    if(fnc == 1004){
-                        CheckRGBRefs(new HashKey(mPages[i].mItems[j].mCentrale,2,mPages[i].mItems[j].mLd),i,j);
-                        CheckRGBRefs(new HashKey(mPages[i].mItems[j].mCentrale,2,mPages[i].mItems[j].mOpt),i,j);
-                        CheckRGBRefs(new HashKey(mPages[i].mItems[j].mCentrale,2,mPages[i].mItems[j].mLvl),i,j);
-                        HashKey key = new HashKey(mPages[i].mItems[j].mCentrale,2,mPages[i].mItems[j].mLd);
-                        HashKey key2 = new HashKey(mPages[i].mItems[j].mCentrale,2,mPages[i].mItems[j].mLvl);
-                        HashKey key3 = new HashKey(mPages[i].mItems[j].mCentrale,2,mPages[i].mItems[j].mOpt);
+                    if(fnc == NbtConstants.FNC_RGB){
+                        CheckRGBRefs(new HashKey(mPages[i].mItems[j].mCentrale,NbtConstants.FNC_DIM,mPages[i].mItems[j].mLd),i,j);
+                        CheckRGBRefs(new HashKey(mPages[i].mItems[j].mCentrale,NbtConstants.FNC_DIM,mPages[i].mItems[j].mOpt),i,j);
+                        CheckRGBRefs(new HashKey(mPages[i].mItems[j].mCentrale,NbtConstants.FNC_DIM,mPages[i].mItems[j].mLvl),i,j);
+                        HashKey key = new HashKey(mPages[i].mItems[j].mCentrale,NbtConstants.FNC_DIM,mPages[i].mItems[j].mLd);
+                        HashKey key2 = new HashKey(mPages[i].mItems[j].mCentrale,NbtConstants.FNC_DIM,mPages[i].mItems[j].mLvl);
+                        HashKey key3 = new HashKey(mPages[i].mItems[j].mCentrale,NbtConstants.FNC_DIM,mPages[i].mItems[j].mOpt);
                         ArrayList itemList;
                         if (mIRefs.ContainsKey(key))
                         {
@@ -124,7 +124,7 @@ namespace Cyladex.SmartLogic
                             itemList.Add(mPages[i].mItems[j]);
                             mIRefs.Add(key, itemList);
                         }
-                        if (fnc == 2)
+                        if (fnc == NbtConstants.FNC_DIM)
                         {
                             if (!mDimmers.ContainsKey(mPages[i].mItems[j].mLd))
                             {

@@ -51,17 +51,17 @@ namespace Cyladex.SmartLogic
         {
             switch (mMode)
             {
-                case 107:
+                case NbtConstants.FNC_TEMPHEATP:
                     return "HEAT +";
-                case 95:
+                case NbtConstants.FNC_TEMPHEAT:
                     return "HEAT";
-                case 105:
+                case NbtConstants.FNC_TEMPVENT:
                     return "VENT";
-                case 96:
+                case NbtConstants.FNC_TEMPCOOL:
                     return "COOL";
-                case 94:
+                case NbtConstants.FNC_TEMPAUTO:
                     return "AUTO";
-                case 106:
+                case NbtConstants.FNC_TEMPSTOP:
                     return "STOP";
                 default:
                     return "MODE";
@@ -71,23 +71,23 @@ namespace Cyladex.SmartLogic
         public string GetDisplayVal(int value)
         {
             string disVal = "";
-            if (value >= 16128) //error
+            if (value >= NbtConstants.MAX_SENS) //error
             {
                 switch (value)
                 {
-                    case 32767:
+                    case NbtConstants.ERROR_NODATA:
                         disVal = "Data?";
                         break;
-                    case 32762:
+                    case NbtConstants.ERROR_NOLOOP:
                         disVal = "Loop?";
                         break;
-                    case 32763:
+                    case NbtConstants.ERROR_NOMESS:
                         disVal = "Wait.";
                         break;
-                    case 32766:
+                    case NbtConstants.ERROR_NOSENS:
                         disVal = "Sens?";
                         break;
-                    case 32764:
+                    case NbtConstants.ERROR_NOPOWER:
                         disVal = "Power?";
                         break;
                     default:
@@ -98,16 +98,16 @@ namespace Cyladex.SmartLogic
             }
             switch (mType)
             {
-                case 1:
-                case 6:
-                case 101:
+                case NbtConstants.TEMP:
+                case NbtConstants.AIRZ:
+                case NbtConstants.DAIKIN:
                     disVal = ConvertSensValToTemp(value).ToString("0.0") + "°C";
                     break;
-                case 2:
+                case NbtConstants.VOCHT:
                     disVal = ConvertSensValToHum(value) + "%";
                     break;
-                case 7:
-                case 102:
+                case NbtConstants.ANALOG:
+                case NbtConstants.WIND:
                     disVal = GetAnalogDisplayVal(value);
                     break;
                 default:
@@ -216,7 +216,7 @@ namespace Cyladex.SmartLogic
 
         public static double ConvertSensValToTemp(int val)
         {
-            if (val < 0x7FFD)
+            if (val < NbtConstants.ERROR_ERROR)
             {
                 return ((double)val) / 10 - 273;
             }

@@ -108,12 +108,12 @@ namespace Cyladex.SmartLogic
             readPages(tabel);
 
             Page p = new Page("Regimes", " ", Color.White);
-            p.mItems.Add(new Item((byte)1, 14, 0, 0, 0, 8, "AUTO", true, true, 0, 0, 0, 0, 0, 0, "AUTO", 0, false, new Rectangle(), false, false, "", 0));
-            p.mItems.Add(new Item((byte)1, 14, 1, 0, 0, 8, "WORKDAY", true, true, 0, 0, 0, 0, 0, 0, "WORKDAY", 0, false, new Rectangle(), false, false, "", 0));
-            p.mItems.Add(new Item((byte)1, 14, 2, 0, 0, 8, "WEEKEND", true, true, 0, 0, 0, 0, 0, 0, "WEEKEND", 0, false, new Rectangle(), false, false, "", 0));
-            p.mItems.Add(new Item((byte)1, 14, 3, 0, 0, 8, "PRES. SIMULATION", true, true, 0, 0, 0, 0, 0, 0, "PRES. SIMULATION", 0, false, new Rectangle(), false, false, "", 0));
-            p.mItems.Add(new Item((byte)1, 14, 4, 0, 0, 8, "NONE", true, true, 0, 0, 0, 0, 0, 0, "NONE", 0, false, new Rectangle(), false, false, "", 0));
-            p.mItems.Add(new Item((byte)1, 14, 5, 0, 0, 8, "CUSTOM", true, true, 0, 0, 0, 0, 0, 0, "CUSTOM", 0, false, new Rectangle(), false, false, "", 0));
+            p.mItems.Add(new Item(1, NbtConstants.FNC_REGIME, NbtConstants.REG_AUTO, 0, 0, 8, "AUTO", true, true, 0, 0, 0, 0, 0, 0, "AUTO", 0, false, new Rectangle(), false, false, "", 0));
+            p.mItems.Add(new Item(1, NbtConstants.FNC_REGIME, NbtConstants.REG_WORK, 0, 0, 8, "WORKDAY", true, true, 0, 0, 0, 0, 0, 0, "WORKDAY", 0, false, new Rectangle(), false, false, "", 0));
+            p.mItems.Add(new Item(1, NbtConstants.FNC_REGIME, NbtConstants.REG_WKND, 0, 0, 8, "WEEKEND", true, true, 0, 0, 0, 0, 0, 0, "WEEKEND", 0, false, new Rectangle(), false, false, "", 0));
+            p.mItems.Add(new Item(1, NbtConstants.FNC_REGIME, NbtConstants.REG_PSIM, 0, 0, 8, "PRES. SIMULATION", true, true, 0, 0, 0, 0, 0, 0, "PRES. SIMULATION", 0, false, new Rectangle(), false, false, "", 0));
+            p.mItems.Add(new Item(1, NbtConstants.FNC_REGIME, NbtConstants.REG_NONE, 0, 0, 8, "NONE", true, true, 0, 0, 0, 0, 0, 0, "NONE", 0, false, new Rectangle(), false, false, "", 0));
+            p.mItems.Add(new Item(1, NbtConstants.FNC_REGIME, NbtConstants.REG_CUST, 0, 0, 8, "CUSTOM", true, true, 0, 0, 0, 0, 0, 0, "CUSTOM", 0, false, new Rectangle(), false, false, "", 0));
             tabel.mPages.Add(p);
             return tabel;
             }
@@ -184,9 +184,8 @@ namespace Cyladex.SmartLogic
                                                                 xpos, ypos, width, height, name1, text, def, popup, ro, pwd, "",-1));
                         }
                     }
-                    catch (NullReferenceException e)
+                    catch (NullReferenceException)
                     {
-                        string s = e.Message;
                     }
                 }
 
@@ -224,9 +223,8 @@ namespace Cyladex.SmartLogic
                                                             picSrc, showPic, scalePic, imgWidth, imgHeight,
                                                             xpos, ypos, width, height, name1, text, def, popup, ro, pwd, target,-1));
                     }
-                    catch (NullReferenceException e)
+                    catch (NullReferenceException)
                     {
-                        string s = e.Message;
                     }
                 }
 
@@ -250,13 +248,12 @@ namespace Cyladex.SmartLogic
                         int height = int.Parse(itemProp.GetNamedItem("height").Value);
                         string name1 = itemProp.GetNamedItem("name").Value;
                         int text = int.Parse(itemProp.GetNamedItem("text").Value);
-                        tabel.mPages[i].mItems.Add(new Item(1, 1002, 0, 0, 0, iconIndex,
+                        tabel.mPages[i].mItems.Add(new Item(1, NbtConstants.FNC_GUIGOTOPAGE, 0, 0, 0, iconIndex,
                                                             picSrc, showPic, scalePic, imgWidth, imgHeight,
                                                             xpos, ypos, width, height, name1, text, false, new Rectangle(), false, false, "", target));
                     }
-                    catch (NullReferenceException e)
+                    catch (NullReferenceException)
                     {
-                        string s = e.Message;
                     }
                 }
             }
@@ -283,7 +280,7 @@ namespace Cyladex.SmartLogic
                 ld3[0] = int.Parse(sensProp.GetNamedItem("ld30").Value);
                 ld3[1] = int.Parse(sensProp.GetNamedItem("ld31").Value);
                 int ld = int.Parse(sensProp.GetNamedItem("ld").Value);
-                if (type == 7 || type == 102)
+                if (type == NbtConstants.ANALOG || type == NbtConstants.WIND)
                 {
                     float min;
                     float max;
