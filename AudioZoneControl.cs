@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Cyladex.SmartLogic;
 using SmartGui5.Properties;
 
 namespace SmartGui5
@@ -13,15 +14,14 @@ namespace SmartGui5
 			this.InitializeComponent();
 			this.mAudio = aud;
 			this.mOption = option;
-			bool highResolution = Cyladex.SmartGUI.frmMain.mResolution == 2;
-			if (highResolution)
+			if (Cyladex.SmartGUI.frmMain.mResolution == ImageSelector.RES_QVGA)
 			{
 				switch (this.mOption)
 				{
 				case 0:
 					this.mImage = Resources.dHq5GLHew();
 					break;
-				case 31:
+				case NbtConstants.FNC_AUDZONE:
 					if (Cyladex.SmartGUI.frmMain.mPortrait)
 					{
 						this.mImage = new Bitmap(1, 1);
@@ -31,15 +31,15 @@ namespace SmartGui5
 						this.mImage = Resources.Y34eSpaOtY();
 					}
 					break;
-				case 32:
+				case NbtConstants.FNC_AUDIOUP:
 					this.mImage = Resources.JQYkjtm5U6();
 					this.mImageSelected = Resources.af();
 					break;
-				case 33:
+				case NbtConstants.FNC_AUDIODOWN:
 					this.mImage = Resources.ae();
 					this.mImageSelected = Resources.oGxkobaaR6();
 					break;
-				case 36:
+				case NbtConstants.FNC_AUDIOON:
 					this.mImage = Resources.tsB9gNMMTC();
 					this.mImageSelected = Resources.R869GyuexI();
 					this.mImageAlt = Resources.syV9WOktvB();
@@ -48,11 +48,11 @@ namespace SmartGui5
 					this.mImageWaitingSelected = Resources.q279Fm3TTJ();
 					this.mWaiting = wait;
 					break;
-				case 38:
+				case NbtConstants.FNC_AUDIOSRC1_FM:
 					this.SetButtonImages(wait);
 					this.mText = TextCodec.DecodeBase64Unicode("RgBNAA==");
 					break;
-				case 39:
+				case NbtConstants.FNC_AUDIOSRC2_CD:
 					this.mImage = Resources.cPdxTVygD();
 					this.mImageSelected = Resources.ufSodqk5L();
 					this.mImageWaiting = Resources.hlWwfcFv4();
@@ -60,7 +60,7 @@ namespace SmartGui5
 					this.mWaiting = wait;
 					this.mText = TextCodec.DecodeBase64Unicode("QwBEAA==");
 					break;
-				case 40:
+				case NbtConstants.FNC_AUDIOSRC3_HDD:
 					this.mImage = Resources.rHOPIbV7k();
 					this.mImageSelected = Resources.msIRE1oOb();
 					this.mImageWaiting = Resources.gksroZfr5();
@@ -68,75 +68,75 @@ namespace SmartGui5
 					this.mWaiting = wait;
 					this.mText = TextCodec.DecodeBase64Unicode("SABEAEQA");
 					break;
-				case 41:
+				case NbtConstants.FNC_AUDIOSRC4_MP3:
 					this.SetButtonImages(wait);
 					this.mText = TextCodec.DecodeBase64Unicode("TQBQADMA");
 					break;
-				case 42:
+				case NbtConstants.FNC_AUDIOSRC5_DVD:
 					this.SetButtonImages(wait);
 					this.mText = TextCodec.DecodeBase64Unicode("RABWAEQA");
 					break;
-				case 47:
+				case NbtConstants.FNC_AUDIOLSRC1_FM:
 					this.mImage = Resources.bZI9Rl6jAT();
 					this.mImageSelected = Resources.AJy9qCxijH();
 					break;
-				case 71:
+				case NbtConstants.FNC_AUDIOSRC6_VID:
 					this.SetButtonImages(wait);
 					this.mText = TextCodec.DecodeBase64Unicode("VgBJAEQA");
 					break;
-				case 72:
+				case NbtConstants.FNC_AUDIOSRC7_SAT:
 					this.SetButtonImages(wait);
 					this.mText = TextCodec.DecodeBase64Unicode("UwBBAFQA");
 					break;
-				case 73:
+				case NbtConstants.FNC_AUDIOSRC8_AUX:
 					this.SetButtonImages(wait);
 					this.mText = TextCodec.DecodeBase64Unicode("QQBVAFgA");
 					break;
-				case 76:
+				case NbtConstants.FNC_AUDIOLSRC8_AUX:
 					this.mImage = Resources.GFUkkSFCUs();
 					this.mImageSelected = Resources.ac();
 					break;
-				case 77:
+				case NbtConstants.FNC_AUDIOMUTE:
 					this.mImage = Resources.lQs9Li1yYy();
 					this.mImageSelected = Resources.KhN9jfeV9F();
 					break;
-				case 78:
+				case NbtConstants.FNC_AUDIOKEY0:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("MAA=");
 					break;
-				case 79:
+				case NbtConstants.FNC_AUDIOKEY1:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("MQA=");
 					break;
-				case 80:
+				case NbtConstants.FNC_AUDIOKEY2:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("MgA=");
 					break;
-				case 81:
+				case NbtConstants.FNC_AUDIOKEY3:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("MwA=");
 					break;
-				case 82:
+				case NbtConstants.FNC_AUDIOKEY4:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("NAA=");
 					break;
-				case 83:
+				case NbtConstants.FNC_AUDIOKEY5:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("NQA=");
 					break;
-				case 84:
+				case NbtConstants.FNC_AUDIOKEY6:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("NgA=");
 					break;
-				case 85:
+				case NbtConstants.FNC_AUDIOKEY7:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("NwA=");
 					break;
-				case 86:
+				case NbtConstants.FNC_AUDIOKEY8:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("OAA=");
 					break;
-				case 87:
+				case NbtConstants.FNC_AUDIOKEY9:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("OQA=");
 					break;
@@ -149,7 +149,7 @@ namespace SmartGui5
 				case 0:
 					this.mImage = Resources.mmhUCGImE();
 					break;
-				case 31:
+				case NbtConstants.FNC_AUDZONE:
 					if (Cyladex.SmartGUI.frmMain.mPortrait)
 					{
 						this.mImage = new Bitmap(1, 1);
@@ -159,15 +159,15 @@ namespace SmartGui5
 						this.mImage = Resources.Rqb5unU7oA();
 					}
 					break;
-				case 32:
+				case NbtConstants.FNC_AUDIOUP:
 					this.mImage = Resources.TJKkMTFr2q();
 					this.mImageSelected = Resources.o2qkwTYRip();
 					break;
-				case 33:
+				case NbtConstants.FNC_AUDIODOWN:
 					this.mImage = Resources.y42kL4WELg();
 					this.mImageSelected = Resources.wyFkThMkXD();
 					break;
-				case 36:
+				case NbtConstants.FNC_AUDIOON:
 					this.mImage = Resources.aa();
 					this.mImageSelected = Resources.gi49cUCnkj();
 					this.mImageAlt = Resources.vZX9SJQAgc();
@@ -176,11 +176,11 @@ namespace SmartGui5
 					this.mImageWaitingSelected = Resources.Gap9KhdBKa();
 					this.mWaiting = wait;
 					break;
-				case 38:
+				case NbtConstants.FNC_AUDIOSRC1_FM:
 					this.SetButtonImages(wait);
 					this.mText = TextCodec.DecodeBase64Unicode("RgBNAA==");
 					break;
-				case 39:
+				case NbtConstants.FNC_AUDIOSRC2_CD:
 					this.mImage = Resources.dBDfHWsrK();
 					this.mImageSelected = Resources.N9pTRF15T();
 					this.mImageWaiting = Resources.Yr2MsT0U2();
@@ -188,7 +188,7 @@ namespace SmartGui5
 					this.mWaiting = wait;
 					this.mText = TextCodec.DecodeBase64Unicode("QwBEAA==");
 					break;
-				case 40:
+				case NbtConstants.FNC_AUDIOSRC3_HDD:
 					this.mImage = Resources.OsmW1NsEt();
 					this.mImageSelected = Resources.OofqqHtOP();
 					this.mImageWaiting = Resources.fPeNSixUK();
@@ -196,75 +196,75 @@ namespace SmartGui5
 					this.mWaiting = wait;
 					this.mText = TextCodec.DecodeBase64Unicode("SABEAEQA");
 					break;
-				case 41:
+				case NbtConstants.FNC_AUDIOSRC4_MP3:
 					this.SetButtonImages(wait);
 					this.mText = TextCodec.DecodeBase64Unicode("TQBQADMA");
 					break;
-				case 42:
+				case NbtConstants.FNC_AUDIOSRC5_DVD:
 					this.SetButtonImages(wait);
 					this.mText = TextCodec.DecodeBase64Unicode("RABWAEQA");
 					break;
-				case 47:
+				case NbtConstants.FNC_AUDIOLSRC1_FM:
 					this.mImage = Resources.y();
 					this.mImageSelected = Resources.c6493WHQtf();
 					break;
-				case 71:
+				case NbtConstants.FNC_AUDIOSRC6_VID:
 					this.SetButtonImages(wait);
 					this.mText = TextCodec.DecodeBase64Unicode("VgBJAEQA");
 					break;
-				case 72:
+				case NbtConstants.FNC_AUDIOSRC7_SAT:
 					this.SetButtonImages(wait);
 					this.mText = TextCodec.DecodeBase64Unicode("UwBBAFQA");
 					break;
-				case 73:
+				case NbtConstants.FNC_AUDIOSRC8_AUX:
 					this.SetButtonImages(wait);
 					this.mText = TextCodec.DecodeBase64Unicode("QQBVAFgA");
 					break;
-				case 76:
+				case NbtConstants.FNC_AUDIOLSRC8_AUX:
 					this.mImage = Resources.b4AkuNYLL5();
 					this.mImageSelected = Resources.bhmk5kFjD4();
 					break;
-				case 77:
+				case NbtConstants.FNC_AUDIOMUTE:
 					this.mImage = Resources.E2H9wQSmTm();
 					this.mImageSelected = Resources.icV9fagHAM();
 					break;
-				case 78:
+				case NbtConstants.FNC_AUDIOKEY0:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("MAA=");
 					break;
-				case 79:
+				case NbtConstants.FNC_AUDIOKEY1:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("MQA=");
 					break;
-				case 80:
+				case NbtConstants.FNC_AUDIOKEY2:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("MgA=");
 					break;
-				case 81:
+				case NbtConstants.FNC_AUDIOKEY3:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("MwA=");
 					break;
-				case 82:
+				case NbtConstants.FNC_AUDIOKEY4:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("NAA=");
 					break;
-				case 83:
+				case NbtConstants.FNC_AUDIOKEY5:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("NQA=");
 					break;
-				case 84:
+				case NbtConstants.FNC_AUDIOKEY6:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("NgA=");
 					break;
-				case 85:
+				case NbtConstants.FNC_AUDIOKEY7:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("NwA=");
 					break;
-				case 86:
+				case NbtConstants.FNC_AUDIOKEY8:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("OAA=");
 					break;
-				case 87:
+				case NbtConstants.FNC_AUDIOKEY9:
 					this.selectAudioKeyImage();
 					this.mText = TextCodec.DecodeBase64Unicode("OQA=");
 					break;
@@ -282,8 +282,7 @@ namespace SmartGui5
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
@@ -304,8 +303,7 @@ namespace SmartGui5
 
 		private void SetButtonImages(bool waiting)
 		{
-			bool highResolution = Cyladex.SmartGUI.frmMain.mResolution == 2;
-			if (highResolution)
+			if (Cyladex.SmartGUI.frmMain.mResolution == ImageSelector.RES_QVGA)
 			{
 				this.mImage = Resources.pHm98twbSV();
 				this.mImageSelected = Resources.fOX9k0WSkD();
@@ -324,11 +322,9 @@ namespace SmartGui5
 
 		public void selectAudioKeyImage()
 		{
-			bool highResolution = Cyladex.SmartGUI.frmMain.mResolution == 2;
-			if (highResolution)
+			if (Cyladex.SmartGUI.frmMain.mResolution == ImageSelector.RES_QVGA)
 			{
-				bool portrait = Cyladex.SmartGUI.frmMain.mPortrait;
-				if (portrait)
+				if (Cyladex.SmartGUI.frmMain.mPortrait)
 				{
 					this.mImage = Resources.DLlSJoLJH();
 					this.mImageSelected = Resources.Df3gkR7wW();
@@ -341,8 +337,7 @@ namespace SmartGui5
 			}
 			else
 			{
-				bool portrait = Cyladex.SmartGUI.frmMain.mPortrait;
-				if (portrait)
+				if (Cyladex.SmartGUI.frmMain.mPortrait)
 				{
 					this.mImage = Resources.UPpcUhL6V();
 					this.mImageSelected = Resources.ig0GHGpP4();
@@ -363,20 +358,20 @@ namespace SmartGui5
 			case 0:
 				graphics.DrawImage(this.mImage, 0, 0);
 				break;
-			case 31:
+			case NbtConstants.FNC_AUDZONE:
 				if (this.mImage.Width > 1)
 				{
 					graphics.DrawImage(this.mImage, 0, 0);
 				}
 				break;
-			case 36:
+			case NbtConstants.FNC_AUDIOON:
 				if (this.mSelected)
 				{
 					if (this.mWaiting)
 					{
 						graphics.DrawImage(this.mImageWaitingSelected, 0, 0);
 					}
-					else if (this.mAudio.mItem.mLvl != 37)
+					else if (this.mAudio.mItem.mLvl != NbtConstants.FNC_AUDIOOFF)
 					{
 						graphics.DrawImage(this.mImageAltSelected, 0, 0);
 					}
@@ -389,7 +384,7 @@ namespace SmartGui5
 				{
 					graphics.DrawImage(this.mImageWaiting, 0, 0);
 				}
-				else if (this.mAudio.mItem.mLvl != 37)
+				else if (this.mAudio.mItem.mLvl != NbtConstants.FNC_AUDIOOFF)
 				{
 					graphics.DrawImage(this.mImageAlt, 0, 0);
 				}
@@ -398,11 +393,11 @@ namespace SmartGui5
 					graphics.DrawImage(this.mImage, 0, 0);
 				}
 				break;
-			case 32:
-			case 33:
-			case 47:
-			case 76:
-			case 77:
+			case NbtConstants.FNC_AUDIOUP:
+			case NbtConstants.FNC_AUDIODOWN:
+			case NbtConstants.FNC_AUDIOLSRC1_FM:
+			case NbtConstants.FNC_AUDIOLSRC8_AUX:
+			case NbtConstants.FNC_AUDIOMUTE:
 				if (this.mSelected)
 				{
 					graphics.DrawImage(this.mImageSelected, 0, 0);
@@ -412,14 +407,14 @@ namespace SmartGui5
 					graphics.DrawImage(this.mImage, 0, 0);
 				}
 				break;
-			case 38:
-			case 39:
-			case 40:
-			case 41:
-			case 42:
-			case 71:
-			case 72:
-			case 73:
+			case NbtConstants.FNC_AUDIOSRC1_FM:
+			case NbtConstants.FNC_AUDIOSRC2_CD:
+			case NbtConstants.FNC_AUDIOSRC3_HDD:
+			case NbtConstants.FNC_AUDIOSRC4_MP3:
+			case NbtConstants.FNC_AUDIOSRC5_DVD:
+			case NbtConstants.FNC_AUDIOSRC6_VID:
+			case NbtConstants.FNC_AUDIOSRC7_SAT:
+			case NbtConstants.FNC_AUDIOSRC8_AUX:
 				if (this.mWaiting)
 				{
 					if (this.mSelected)
@@ -434,7 +429,7 @@ namespace SmartGui5
 				else
 				{
 					this.mTextSize = graphics.MeasureString(this.mText, this.Font);
-					if (this.mOption == 40)
+					if (this.mOption == NbtConstants.FNC_AUDIOSRC3_HDD)
 					{
 						this.mTextX = this.Width - (int)(this.mTextSize.Width + (this.mWidth / 2 - this.mTextSize.Width / 2f));
 					}
@@ -442,7 +437,7 @@ namespace SmartGui5
 					{
 						this.mTextX = (int)(this.mWidth / 2 - this.mTextSize.Width / 2f);
 					}
-					this.mTextY = (int)((float)(this.Height / 2) - this.mTextSize.Height / 2f);
+					this.mTextY = (int)(this.Height / 2 - this.mTextSize.Height / 2f);
 					if (this.mSelected)
 					{
 						graphics.DrawImage(this.mImageSelected, 0, 0);
@@ -453,27 +448,27 @@ namespace SmartGui5
 					}
 					if (this.mAudio.mItem.mLvl == this.mOption)
 					{
-						graphics.DrawString(this.mText, this.Font, this.mActiveBrush, (float)this.mTextX, (float)this.mTextY);
+						graphics.DrawString(this.mText, this.Font, this.mActiveBrush, this.mTextX, this.mTextY);
 					}
 					else
 					{
-						graphics.DrawString(this.mText, this.Font, this.mTextBrush, (float)this.mTextX, (float)this.mTextY);
+						graphics.DrawString(this.mText, this.Font, this.mTextBrush, this.mTextX, this.mTextY);
 					}
 				}
 				break;
-			case 78:
-			case 79:
-			case 80:
-			case 81:
-			case 82:
-			case 83:
-			case 84:
-			case 85:
-			case 86:
-			case 87:
+			case NbtConstants.FNC_AUDIOKEY0:
+			case NbtConstants.FNC_AUDIOKEY1:
+			case NbtConstants.FNC_AUDIOKEY2:
+			case NbtConstants.FNC_AUDIOKEY3:
+			case NbtConstants.FNC_AUDIOKEY4:
+			case NbtConstants.FNC_AUDIOKEY5:
+			case NbtConstants.FNC_AUDIOKEY6:
+			case NbtConstants.FNC_AUDIOKEY7:
+			case NbtConstants.FNC_AUDIOKEY8:
+			case NbtConstants.FNC_AUDIOKEY9:
 				this.mTextSize = graphics.MeasureString(this.mText, this.Font);
-				this.mTextX = (int)((float)(this.mWidth / 2) - this.mTextSize.Width / 2f);
-				this.mTextY = (int)((float)(this.Height / 2) - this.mTextSize.Height / 2f);
+				this.mTextX = (int)(this.mWidth / 2 - this.mTextSize.Width / 2f);
+				this.mTextY = (int)(this.Height / 2 - this.mTextSize.Height / 2f);
 				if (this.mSelected)
 				{
 					graphics.DrawImage(this.mImageSelected, 0, 0);
@@ -482,7 +477,7 @@ namespace SmartGui5
 				{
 					graphics.DrawImage(this.mImage, 0, 0);
 				}
-				graphics.DrawString(this.mText, this.Font, this.mTextBrush, (float)this.mTextX, (float)this.mTextY);
+				graphics.DrawString(this.mText, this.Font, this.mTextBrush, this.mTextX, this.mTextY);
 				break;
 			}
 			e.Graphics.DrawImage(this.Buffer, 0, 0);
@@ -519,88 +514,87 @@ namespace SmartGui5
 
 		public void BerekenLocatie()
 		{
-			bool portrait = this.Parent.Height > this.Parent.Width;
 			int margin;
-			if (portrait)
+			if (this.Parent.Height > this.Parent.Width)
 			{
 				switch (this.mOption)
 				{
 				case 0:
 					this.Location = new Point(this.Width, 3 * this.Height);
 					return;
-				case 31:
+				case NbtConstants.FNC_AUDZONE:
 					this.Location = new Point(1000, 1000);
 					return;
-				case 32:
+				case NbtConstants.FNC_AUDIOUP:
 					this.Location = new Point(2 * this.Width, 0);
 					return;
-				case 33:
+				case NbtConstants.FNC_AUDIODOWN:
 					this.Location = new Point(0, 0);
 					return;
-				case 36:
+				case NbtConstants.FNC_AUDIOON:
 					this.Location = new Point(this.Parent.Width / 2 - this.Width / 2, this.Height / 2);
 					return;
-				case 38:
+				case NbtConstants.FNC_AUDIOSRC1_FM:
 					this.Location = new Point(0, 2 * this.Height);
 					return;
-				case 39:
+				case NbtConstants.FNC_AUDIOSRC2_CD:
 					this.Location = new Point(this.mWidth, 2 * this.Height);
 					return;
-				case 40:
+				case NbtConstants.FNC_AUDIOSRC3_HDD:
 					this.Location = new Point(this.Parent.Width - this.Width - this.mWidth, 2 * this.Height);
 					return;
-				case 41:
+				case NbtConstants.FNC_AUDIOSRC4_MP3:
 					this.Location = new Point(this.Parent.Width - this.Width, 2 * this.Height);
 					return;
-				case 42:
+				case NbtConstants.FNC_AUDIOSRC5_DVD:
 					this.Location = new Point(0, 3 * this.Height);
 					return;
-				case 47:
+				case NbtConstants.FNC_AUDIOLSRC1_FM:
 					this.Location = new Point(this.Parent.Width - this.Width, this.Height);
 					return;
-				case 71:
+				case NbtConstants.FNC_AUDIOSRC6_VID:
 					this.Location = new Point(this.Width, 3 * this.Height);
 					return;
-				case 72:
+				case NbtConstants.FNC_AUDIOSRC7_SAT:
 					this.Location = new Point(this.Parent.Width - 2 * this.Width, 3 * this.Height);
 					return;
-				case 73:
+				case NbtConstants.FNC_AUDIOSRC8_AUX:
 					this.Location = new Point(this.Parent.Width - this.Width, 3 * this.Height);
 					return;
-				case 76:
+				case NbtConstants.FNC_AUDIOLSRC8_AUX:
 					this.Location = new Point(0, this.Height);
 					return;
-				case 77:
+				case NbtConstants.FNC_AUDIOMUTE:
 					this.Location = new Point(this.Width, 0);
 					return;
-				case 78:
+				case NbtConstants.FNC_AUDIOKEY0:
 					this.Location = new Point(4 * this.Width, 5 * this.Height);
 					return;
-				case 79:
+				case NbtConstants.FNC_AUDIOKEY1:
 					this.Location = new Point(0, 4 * this.Height);
 					return;
-				case 80:
+				case NbtConstants.FNC_AUDIOKEY2:
 					this.Location = new Point(this.Width, 4 * this.Height);
 					return;
-				case 81:
+				case NbtConstants.FNC_AUDIOKEY3:
 					this.Location = new Point(2 * this.Width, 4 * this.Height);
 					return;
-				case 82:
+				case NbtConstants.FNC_AUDIOKEY4:
 					this.Location = new Point(3 * this.Width, 4 * this.Height);
 					return;
-				case 83:
+				case NbtConstants.FNC_AUDIOKEY5:
 					this.Location = new Point(4 * this.Width, 4 * this.Height);
 					return;
-				case 84:
+				case NbtConstants.FNC_AUDIOKEY6:
 					this.Location = new Point(0, 5 * this.Height);
 					return;
-				case 85:
+				case NbtConstants.FNC_AUDIOKEY7:
 					this.Location = new Point(this.Width, 5 * this.Height);
 					return;
-				case 86:
+				case NbtConstants.FNC_AUDIOKEY8:
 					this.Location = new Point(2 * this.Width, 5 * this.Height);
 					return;
-				case 87:
+				case NbtConstants.FNC_AUDIOKEY9:
 					this.Location = new Point(3 * this.Width, 5 * this.Height);
 					return;
 				}
@@ -608,8 +602,7 @@ namespace SmartGui5
 			else
 			{
 				margin = 40;
-				bool largeMargin = Cyladex.SmartGUI.frmMain.mResolution == 1;
-				if (largeMargin)
+				if (Cyladex.SmartGUI.frmMain.mResolution == ImageSelector.RES_VGA)
 				{
 					margin = 80;
 				}
@@ -618,79 +611,79 @@ namespace SmartGui5
 				case 0:
 					this.Location = new Point(this.Width + margin, 3 * this.Height);
 					return;
-				case 31:
+				case NbtConstants.FNC_AUDZONE:
 					this.Location = new Point(this.Parent.Width / 2 - this.Width / 2, this.Height * 4);
 					return;
-				case 32:
+				case NbtConstants.FNC_AUDIOUP:
 					this.Location = new Point(2 * this.Width + margin, 0);
 					return;
-				case 33:
+				case NbtConstants.FNC_AUDIODOWN:
 					this.Location = new Point(margin, 0);
 					return;
-				case 36:
+				case NbtConstants.FNC_AUDIOON:
 					this.Location = new Point(this.Parent.Width / 2 - this.Width / 2, this.Height / 2);
 					return;
-				case 38:
+				case NbtConstants.FNC_AUDIOSRC1_FM:
 					this.Location = new Point(margin, 2 * this.Height);
 					return;
-				case 39:
+				case NbtConstants.FNC_AUDIOSRC2_CD:
 					this.Location = new Point(this.mWidth + margin, 2 * this.Height);
 					return;
-				case 40:
+				case NbtConstants.FNC_AUDIOSRC3_HDD:
 					this.Location = new Point(this.Parent.Width - this.Width - this.mWidth - margin, 2 * this.Height);
 					return;
-				case 41:
+				case NbtConstants.FNC_AUDIOSRC4_MP3:
 					this.Location = new Point(this.Parent.Width - this.Width - margin, 2 * this.Height);
 					return;
-				case 42:
+				case NbtConstants.FNC_AUDIOSRC5_DVD:
 					this.Location = new Point(margin, 3 * this.Height);
 					return;
-				case 47:
+				case NbtConstants.FNC_AUDIOLSRC1_FM:
 					this.Location = new Point(this.Parent.Width - this.Width - margin, this.Height);
 					return;
-				case 71:
+				case NbtConstants.FNC_AUDIOSRC6_VID:
 					this.Location = new Point(this.Width + margin, 3 * this.Height);
 					return;
-				case 72:
+				case NbtConstants.FNC_AUDIOSRC7_SAT:
 					this.Location = new Point(this.Parent.Width - 2 * this.Width - margin, 3 * this.Height);
 					return;
-				case 73:
+				case NbtConstants.FNC_AUDIOSRC8_AUX:
 					this.Location = new Point(this.Parent.Width - this.Width - margin, 3 * this.Height);
 					return;
-				case 76:
+				case NbtConstants.FNC_AUDIOLSRC8_AUX:
 					this.Location = new Point(margin, this.Height);
 					return;
-				case 77:
+				case NbtConstants.FNC_AUDIOMUTE:
 					this.Location = new Point(this.Width + margin, 0);
 					return;
-				case 78:
+				case NbtConstants.FNC_AUDIOKEY0:
 					this.Location = new Point(this.Parent.Width - this.Width, 4 * this.Height);
 					return;
-				case 79:
+				case NbtConstants.FNC_AUDIOKEY1:
 					this.Location = new Point(0, 0);
 					return;
-				case 80:
+				case NbtConstants.FNC_AUDIOKEY2:
 					this.Location = new Point(0, this.Height);
 					return;
-				case 81:
+				case NbtConstants.FNC_AUDIOKEY3:
 					this.Location = new Point(0, 2 * this.Height);
 					return;
-				case 82:
+				case NbtConstants.FNC_AUDIOKEY4:
 					this.Location = new Point(0, 3 * this.Height);
 					return;
-				case 83:
+				case NbtConstants.FNC_AUDIOKEY5:
 					this.Location = new Point(0, 4 * this.Height);
 					return;
-				case 84:
+				case NbtConstants.FNC_AUDIOKEY6:
 					this.Location = new Point(this.Parent.Width - this.Width, 0);
 					return;
-				case 85:
+				case NbtConstants.FNC_AUDIOKEY7:
 					this.Location = new Point(this.Parent.Width - this.Width, this.Height);
 					return;
-				case 86:
+				case NbtConstants.FNC_AUDIOKEY8:
 					this.Location = new Point(this.Parent.Width - this.Width, 2 * this.Height);
 					return;
-				case 87:
+				case NbtConstants.FNC_AUDIOKEY9:
 					this.Location = new Point(this.Parent.Width - this.Width, 3 * this.Height);
 					return;
 				}
@@ -707,92 +700,91 @@ namespace SmartGui5
 		{
 			switch (this.mOption)
 			{
-			case 32:
-			case 33:
-			case 77:
-			case 78:
-			case 79:
-			case 80:
-			case 81:
-			case 82:
-			case 83:
-			case 84:
-			case 85:
-			case 86:
-			case 87:
+			case NbtConstants.FNC_AUDIOUP:
+			case NbtConstants.FNC_AUDIODOWN:
+			case NbtConstants.FNC_AUDIOMUTE:
+			case NbtConstants.FNC_AUDIOKEY0:
+			case NbtConstants.FNC_AUDIOKEY1:
+			case NbtConstants.FNC_AUDIOKEY2:
+			case NbtConstants.FNC_AUDIOKEY3:
+			case NbtConstants.FNC_AUDIOKEY4:
+			case NbtConstants.FNC_AUDIOKEY5:
+			case NbtConstants.FNC_AUDIOKEY6:
+			case NbtConstants.FNC_AUDIOKEY7:
+			case NbtConstants.FNC_AUDIOKEY8:
+			case NbtConstants.FNC_AUDIOKEY9:
 				this.mAudio.SendLevel(this.mOption);
 				return;
-			case 34:
-			case 35:
-			case 37:
-			case 43:
-			case 44:
-			case 45:
-			case 46:
-			case 74:
-			case 75:
+			case NbtConstants.FNC_AUDIOSWITCH:
+			case NbtConstants.FNC_AUDIOLSRC5_DVD:
+			case NbtConstants.FNC_AUDIOOFF:
+			case NbtConstants.FNC_AUDIOLSRC4_MP3:
+			case NbtConstants.FNC_AUDIOKEY:
+			case NbtConstants.FNC_AUDIOLON:
+			case NbtConstants.FNC_AUDIOLOFF:
+			case NbtConstants.FNC_AUDIOLSRC6_VID:
+			case NbtConstants.FNC_AUDIOLSRC7_SAT:
 				return;
-			case 36:
+			case NbtConstants.FNC_AUDIOON:
 				this.mWaiting = true;
 				this.Refresh();
-				this.mAudio.SendLevel(34);
+				this.mAudio.SendLevel(NbtConstants.FNC_AUDIOSWITCH);
 				Application.DoEvents();
 				return;
-			case 38:
-			case 39:
-			case 40:
-			case 41:
-			case 42:
-			case 71:
-			case 72:
-			case 73:
-				bool changed = this.mAudio.mItem.mLvl != this.mOption;
-				if (changed)
+			case NbtConstants.FNC_AUDIOSRC1_FM:
+			case NbtConstants.FNC_AUDIOSRC2_CD:
+			case NbtConstants.FNC_AUDIOSRC3_HDD:
+			case NbtConstants.FNC_AUDIOSRC4_MP3:
+			case NbtConstants.FNC_AUDIOSRC5_DVD:
+			case NbtConstants.FNC_AUDIOSRC6_VID:
+			case NbtConstants.FNC_AUDIOSRC7_SAT:
+			case NbtConstants.FNC_AUDIOSRC8_AUX:
+				if (this.mAudio.mItem.mLvl != this.mOption)
 				{
 					this.mWaiting = true;
 					this.Refresh();
 				}
 				this.mAudio.SendLevel(this.mOption);
 				return;
-			case 47:
+			case NbtConstants.FNC_AUDIOLSRC1_FM:
 			{
 				int level = this.mAudio.mItem.mLvl;
-				if (level >= 38 && level <= 42)
+				if (level >= NbtConstants.FNC_AUDIOSRC1_FM && level <= NbtConstants.FNC_AUDIOSRC5_DVD)
 				{
 					this.mAudio.SendLevel(this.mAudio.mItem.mLvl);
 				}
-				else if (level >= 71 && level <= 73)
+				else if (level >= NbtConstants.FNC_AUDIOSRC6_VID && level <= NbtConstants.FNC_AUDIOSRC8_AUX)
 				{
 					this.mAudio.SendLevel(this.mAudio.mItem.mLvl);
 				}
 				return;
 			}
-			case 76:
+			case NbtConstants.FNC_AUDIOLSRC8_AUX:
 				switch (this.mAudio.mItem.mLvl)
 				{
-				case 38:
-					this.mAudio.SendLevel(47);
+				case NbtConstants.FNC_AUDIOSRC1_FM:
+					this.mAudio.SendLevel(NbtConstants.FNC_AUDIOLSRC1_FM);
 					return;
-				case 39:
-					this.mAudio.SendLevel(48);
+				case NbtConstants.FNC_AUDIOSRC2_CD:
+					this.mAudio.SendLevel(NbtConstants.FNC_AUDIOLSRC2_CD);
 					return;
-				case 40:
-					this.mAudio.SendLevel(49);
+				case NbtConstants.FNC_AUDIOSRC3_HDD:
+					this.mAudio.SendLevel(NbtConstants.FNC_AUDIOLSRC3_HDD);
 					return;
-				case 41:
-					this.mAudio.SendLevel(43);
+				case NbtConstants.FNC_AUDIOSRC4_MP3:
+					this.mAudio.SendLevel(NbtConstants.FNC_AUDIOLSRC4_MP3);
 					return;
-				case 42:
-					this.mAudio.SendLevel(35);
+				case NbtConstants.FNC_AUDIOSRC5_DVD:
+					this.mAudio.SendLevel(NbtConstants.FNC_AUDIOLSRC5_DVD);
 					return;
-				case 71:
-					this.mAudio.SendLevel(74);
+				case NbtConstants.FNC_AUDIOSRC6_VID:
+					this.mAudio.SendLevel(NbtConstants.FNC_AUDIOLSRC6_VID);
 					return;
-				case 72:
-					this.mAudio.SendLevel(75);
+				case NbtConstants.FNC_AUDIOSRC7_SAT:
+					this.mAudio.SendLevel(NbtConstants.FNC_AUDIOLSRC7_SAT);
 					return;
-				case 73:
-					this.mAudio.SendLevel(76);
+				case NbtConstants.FNC_AUDIOSRC8_AUX:
+					this.mAudio.SendLevel(NbtConstants.FNC_AUDIOLSRC8_AUX);
 					return;
 				}
 				return;
