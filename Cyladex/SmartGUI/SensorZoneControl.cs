@@ -27,7 +27,7 @@ namespace Cyladex.SmartGUI
         protected TTSensor mSensor;
         Brush myBrushWhite = new SolidBrush(Color.White);
         Brush myBrushGray = new SolidBrush(Color.FromArgb(150, 150, 150));
-        private Image mImgWaiting;
+        private Image mBuffer;
         private string mOptionString = "";
         private int stringX;
         private int stringY;
@@ -43,7 +43,7 @@ namespace Cyladex.SmartGUI
             }
             mOption = opt;
             InitializeComponent();
-            if (frmMain.mResolution == 2)
+            if (frmMain.mResolution == ImageSelector.RES_QVGA)
             {
                 switch (mOption)
                 {
@@ -296,7 +296,7 @@ namespace Cyladex.SmartGUI
                 }
             }
             this.Size = mItImg.Size;
-            mImgWaiting = new Bitmap(this.Width, this.Height);
+            mBuffer = new Bitmap(this.Width, this.Height);
         }
 
         
@@ -368,7 +368,7 @@ namespace Cyladex.SmartGUI
                 return;
             }
             knopbreedte = 40;
-            if (frmMain.mResolution == 1)
+            if (frmMain.mResolution == ImageSelector.RES_VGA)
             {
                 knopbreedte = 80;
             }
@@ -478,7 +478,7 @@ namespace Cyladex.SmartGUI
         }
         protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
         {
-            Graphics fast = Graphics.FromImage(mImgWaiting);
+            Graphics fast = Graphics.FromImage(mBuffer);
             switch (mOption)
             {
                 case 21:
@@ -728,7 +728,7 @@ namespace Cyladex.SmartGUI
                     }
                     break;
             }
-            e.Graphics.DrawImage(mImgWaiting, 0, 0);
+            e.Graphics.DrawImage(mBuffer, 0, 0);
             fast.Dispose();
         }
 
