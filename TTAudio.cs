@@ -4,8 +4,8 @@ namespace SmartGui5
 {
     public class TTAudio : TTTwoStateButton
     {
-        public TTAudio(Audio aud, Item it, ImageSelector mImage, int breedte)
-            : base(it, aud, mImage, breedte)
+        public TTAudio(Audio aud, Item it, ImageSelector images, int breedte)
+            : base(it, aud, images, breedte)
         {
         }
 

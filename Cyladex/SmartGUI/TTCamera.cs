@@ -11,8 +11,8 @@ namespace Cyladex.SmartGUI
         public Cyladex.SmartLogic.Camera camera;
         private System.ComponentModel.IContainer components = null;
 
-        public TTCamera(Cyladex.SmartLogic.Camera cam, Cyladex.SmartLogic.Item it, SmartGui5.ImageSelector mImage, int breedte)
-            : base(it, cam, mImage, breedte)
+        public TTCamera(Cyladex.SmartLogic.Camera cam, Cyladex.SmartLogic.Item it, SmartGui5.ImageSelector images, int breedte)
+            : base(it, cam, images, breedte)
         {
             camera = cam;
         }

@@ -6,8 +6,8 @@ namespace Cyladex.SmartGUI
     {
         public Sensor mSensor;
 
-        public TTSensor(Sensor sens, Item it, SmartGui5.ImageSelector mImage, int breedte)
-            : base(it, sens, mImage, breedte)
+        public TTSensor(Sensor sens, Item it, SmartGui5.ImageSelector images, int breedte)
+            : base(it, sens, images, breedte)
         {
             mSensor = sens;
         }
