@@ -179,7 +179,9 @@ namespace Cyladex.SmartGUI
             if (button is TTSensor)
             {
                 Form zone = NewZone(button);
-                foreach (int option in new int[] { 28, 29, 89, 21, 22, 64, 26, 25, 93, 30, 104 })
+                foreach (int option in new int[] { NbtConstants.FNC_SENSLVL, NbtConstants.FNC_TEMPSETDAG, NbtConstants.FNC_TEMPSPAUTO,
+                    NbtConstants.FNC_TEMPUP, NbtConstants.FNC_TEMPDOWN, NbtConstants.FNC_TEMPPRESET, NbtConstants.FNC_TEMPDAG,
+                    NbtConstants.FNC_TEMPNACHT, NbtConstants.FNC_TEMPSTANDBY, NbtConstants.FNC_TEMPMODE, NbtConstants.FNC_TEMPONOFF })
                 {
                     SensorZoneControl control = new SensorZoneControl((TTSensor)button, option, true);
                     zone.Controls.Add(control);
@@ -191,7 +193,13 @@ namespace Cyladex.SmartGUI
             else if (button is TTAudio)
             {
                 Form zone = NewZone(button);
-                foreach (int option in new int[] { 31, 32, 33, 36, 38, 39, 40, 41, 42, 47, 71, 72, 73, 76, 77, 78, 79, 80, 81, 82, 83, 84, 85, 86, 87, 0 })
+                foreach (int option in new int[] { NbtConstants.FNC_AUDZONE, NbtConstants.FNC_AUDIOUP, NbtConstants.FNC_AUDIODOWN,
+                    NbtConstants.FNC_AUDIOON, NbtConstants.FNC_AUDIOSRC1_FM, NbtConstants.FNC_AUDIOSRC2_CD, NbtConstants.FNC_AUDIOSRC3_HDD,
+                    NbtConstants.FNC_AUDIOSRC4_MP3, NbtConstants.FNC_AUDIOSRC5_DVD, NbtConstants.FNC_AUDIOLSRC1_FM,
+                    NbtConstants.FNC_AUDIOSRC6_VID, NbtConstants.FNC_AUDIOSRC7_SAT, NbtConstants.FNC_AUDIOSRC8_AUX,
+                    NbtConstants.FNC_AUDIOLSRC8_AUX, NbtConstants.FNC_AUDIOMUTE, NbtConstants.FNC_AUDIOKEY0, NbtConstants.FNC_AUDIOKEY1,
+                    NbtConstants.FNC_AUDIOKEY2, NbtConstants.FNC_AUDIOKEY3, NbtConstants.FNC_AUDIOKEY4, NbtConstants.FNC_AUDIOKEY5,
+                    NbtConstants.FNC_AUDIOKEY6, NbtConstants.FNC_AUDIOKEY7, NbtConstants.FNC_AUDIOKEY8, NbtConstants.FNC_AUDIOKEY9, 0 })
                 {
                     AudioZoneControl control = new AudioZoneControl((TTAudio)button, option, true);
                     zone.Controls.Add(control);
